@@ -123,18 +123,18 @@ public class start_menu : MonoBehaviour {
 				}
 			}
 
-			// The sound flag is only saved here; the listener volume follows it the next time
-			// Start runs.
 			if (PlayerPrefs.GetInt ("sound") == 0) {
 				if (GUI.Button (new Rect (Screen.width * 0.6f, Screen.height * 0.5f, Screen.width * 0.08f, Screen.height * 0.1f), string.Empty, myskin.customStyles[46])) {
 					mySource.PlayOneShot(mySound);
 					PlayerPrefs.SetInt ("sound", 1);
+					AudioListener.volume = 0;
 					PlayerPrefs.Save ();
 				}
 			} else if (PlayerPrefs.GetInt ("sound") == 1) {
 				if (GUI.Button (new Rect (Screen.width * 0.6f, Screen.height * 0.5f, Screen.width * 0.08f, Screen.height * 0.1f), string.Empty, myskin.customStyles[47])) {
 					mySource.PlayOneShot(mySound);
 					PlayerPrefs.SetInt ("sound", 0);
+					AudioListener.volume = 1;
 					PlayerPrefs.Save ();
 				}
 			}
