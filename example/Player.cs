@@ -11,7 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static class Player {
-	public const float Step = 1f / 60;
+	const float Step = 1f / 60;
 	// Scene indices as the scripts' LoadLevel calls imply.
 	static readonly Type[][] scenes = {
 		new[] { typeof (start_menu) },
@@ -25,10 +25,6 @@ public static class Player {
 	// Running coroutines, each with the game time at which it goes on.
 	static List<(IEnumerator routine, float resume)> coroutines = new List<(IEnumerator, float)> ();
 	static float gameTime;
-
-	public static T Get<T> () where T : MonoBehaviour {
-		return components.OfType<T> ().First ();
-	}
 
 	// Creates the scene's components, fills their public fields as a scene file would, then runs Start.
 	public static void Load (int index) {

@@ -128,7 +128,7 @@ public class GameTests {
 		Press ("19");
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.Equal (1, Time.timeScale);
-		Assert.False (Player.Get<playerbus> ().levelfailed);
+		Assert.False (Player.components.OfType<playerbus> ().First ().levelfailed);
 
 		Player.Do ("wait 121");
 		Press ("20");
@@ -183,7 +183,7 @@ public class GameTests {
 		Press ("2");
 		Assert.True (RewindManager.RewindStarted);
 		Player.Do ("wait 4");
-		Assert.False (Player.Get<playerbus> ().levelfailed);
+		Assert.False (Player.components.OfType<playerbus> ().First ().levelfailed);
 
 		Player.Do ("wait 3");
 		Player.Do ("hit side");
