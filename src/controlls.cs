@@ -44,7 +44,7 @@ public AudioSource click;
         if (Tilt == false)
         {
             // Choosing a mode clears the other two, keeping at most one flag true.
-            if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.4f, Screen.width * 0.15f, Screen.height * 0.2f), "", controll_skin.customStyles[43]))
+            if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.4f, Screen.width * 0.15f, Screen.height * 0.2f), "", controll_skin.customStyles[23]))
             {
                 Tilt = true;
                 steering = false;

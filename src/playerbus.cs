@@ -51,7 +51,7 @@ public class playerbus : MonoBehaviour {
 
 	void Start () {
 		Time.timeScale = 1;
-		AudioListener.volume = 1;
+		AudioListener.volume = PlayerPrefs.GetInt ("sound") == 1 ? 0 : 1;
 		FLeft_border = false;
 		FRight_border = false;
 		RLeft = false;
@@ -132,6 +132,13 @@ public class playerbus : MonoBehaviour {
 			// Freezing X position holds the bus at the stop while doors are open; the closing
 			// button releases it.
 			bus.constraints = RigidbodyConstraints.FreezePositionX;
+			// The wait starts once the doors are opened; leaving a corner first ends it here.
+			while (opendoor) {
+				yield return null;
+			}
+			if (!character[0].enabled) {
+				yield break;
+			}
 			// After seven seconds the passengers are hidden and the park triggers disabled, so the
 			// same stop cannot be parked at again.
 			yield return new WaitForSeconds (7f);
@@ -306,7 +313,7 @@ public class playerbus : MonoBehaviour {
 				Time.timeScale = 1;
 				levelpause = false;
 				hidecanvas.SetActive (true);
-				AudioListener.volume = 1;
+				AudioListener.volume = PlayerPrefs.GetInt ("sound") == 1 ? 0 : 1;
 				pauseAd = true;
 
 			}

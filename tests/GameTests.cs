@@ -90,7 +90,7 @@ public class GameTests {
 	public void SteeringPickerStoresOneModeAndDeselects () {
 		controlls.Tilt = controlls.steering = controlls.arrows = false;
 		Load (2, ("Controls", 0));
-		Press ("43");
+		Press ("23");
 		Assert.Equal ("1 True False False", States ("PlayerPrefs Controls", "controlls.Tilt", "controlls.steering", "controlls.arrows"));
 		Press ("25");
 		Assert.Equal ("2 False True False", States ("PlayerPrefs Controls", "controlls.Tilt", "controlls.steering", "controlls.arrows"));
@@ -158,10 +158,13 @@ public class GameTests {
 		Player.Do ("enter stopRL");
 		Assert.False (Shows ("0"));
 		Player.Do ("enter stopRR");
+		Player.Do ("wait 7");
+		Assert.False (Shows ("1"));
+		Assert.Equal ("on", States ("man"));
 		Press ("0");
 		Assert.Equal (new[] { "doorr" }, AudioSource.played);
 		Assert.Equal ("on on on on FreezePositionX on", States ("character animators", "bus.constraints", "man"));
-		Player.Do ("wait 7");
+		Player.Do ("wait 7.1");
 		Assert.Equal ("off off", States ("man", "park_triggers"));
 		Press ("1");
 		Assert.Equal ("None on", States ("bus.constraints", "hidecanvas"));
@@ -173,6 +176,9 @@ public class GameTests {
 		Player.Do ("exit stopRL");
 		Assert.False (Shows ("0"));
 		Assert.Equal ("None", States ("bus.constraints"));
+		Player.Do ("wait 7");
+		Assert.False (Shows ("1"));
+		Assert.Equal ("on on", States ("man", "park_triggers"));
 	}
 
 	[Fact]
@@ -194,7 +200,7 @@ public class GameTests {
 
 	[Fact]
 	public void PauseStopsTimeAndMutesUntilResumed () {
-		Load (3);
+		Load (3, ("sound", 0));
 		Press ("17");
 		Assert.Equal ("0 0", States ("Time.timeScale", "AudioListener.volume"));
 		string timer = States ("timer");
