@@ -152,8 +152,8 @@ public class playerbus : MonoBehaviour {
 		}
 	}
 
-	IEnumerator OnCollisionEnter (Collision clo) {
-		if (clo.gameObject.tag == "side") {
+	IEnumerator OnCollisionEnter (Collision collision) {
+		if (collision.gameObject.tag == "side") {
 			click = false;
 			showrewind = true;
 			if (showrewind) {
